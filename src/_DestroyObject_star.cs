@@ -1,0 +1,127 @@
+using UnityEngine;
+
+public class _DestroyObject_star : VelocityTest {
+	
+	public GameObject ScorePopup;
+	public GameObject doller;
+	public GameObject Splatter;
+	public GameObject Splatter_back;
+	
+	GameObject pop;
+	
+	GameObject Splatt;
+	
+	public GameObject _Particle;
+	GameObject _Dabries;
+	
+	int TempScore;
+	
+	void Start () {
+		
+	}
+	
+	void Update () {
+		
+	}
+	
+	void OnTriggerEnter (Collider col){
+		
+		if(col.collider.tag == "sniper"){
+			
+			Vector3 _particlePos = new Vector3(transform.position.x,transform.position.y,8f);
+			
+			
+			_Dabries = Instantiate(_Particle,transform.position,transform.rotation)as GameObject;
+			
+			Splatt = Instantiate(Splatter,_particlePos,Splatter.transform.rotation)as GameObject;
+			Splatt = Instantiate(Splatter_back,_particlePos,Splatter_back.transform.rotation)as GameObject;
+			
+			switch(_BaseClass.level){
+				case 1:
+					if(_BaseClass.isHelp){
+						TempScore = Random.Range(1,20);
+					}else{
+						TempScore = Random.Range(5,50);
+					}
+					if(VelocityTest.isSpeed){
+						pop = Instantiate(ScorePopup,Camera.main.WorldToViewportPoint(transform.position),Quaternion.identity)as GameObject;
+						TempScore = TempScore * 2;
+						pop.guiText.text = "+" + TempScore;
+					}
+					
+					_BaseClass.Score += TempScore;
+					break;
+				case 2:
+					if(_BaseClass.isHelp){
+						TempScore = Random.Range(1,40);
+					}else{
+						TempScore = Random.Range(10,80);
+					}
+					if(VelocityTest.isSpeed){
+						pop = Instantiate(ScorePopup,Camera.main.WorldToViewportPoint(transform.position),Quaternion.identity)as GameObject;
+						TempScore = TempScore * 2;
+						pop.guiText.text = "+" + TempScore;
+					}
+					
+					_BaseClass.Score += TempScore;
+					break;
+				case 3:
+					if(_BaseClass.isHelp){
+						TempScore = Random.Range(1,80);
+					}else{
+						TempScore = Random.Range(20,160);
+					}
+					if(VelocityTest.isSpeed){
+						pop = Instantiate(ScorePopup,Camera.main.WorldToViewportPoint(transform.position),Quaternion.identity)as GameObject;
+						TempScore = TempScore * 2;
+						pop.guiText.text = "+" + TempScore;
+					}
+					
+					_BaseClass.Score += TempScore;
+					pop = Instantiate (doller,Camera.main.WorldToViewportPoint(transform.position),Quaternion.identity)as GameObject;
+					_BaseClass.doller += Random.Range(1,100);
+					break;
+				case 4:
+					if(_BaseClass.isHelp){
+						TempScore = Random.Range(1,160);
+					}else{
+						TempScore = Random.Range(40,320);
+					}
+					if(VelocityTest.isSpeed){
+						pop = Instantiate(ScorePopup,Camera.main.WorldToViewportPoint(transform.position),Quaternion.identity)as GameObject;
+						TempScore = TempScore * 2;
+						pop.guiText.text = "+" + TempScore;
+					}
+					
+					_BaseClass.Score += TempScore;
+					pop = Instantiate (doller,Camera.main.WorldToViewportPoint(transform.position),Quaternion.identity)as GameObject;
+					_BaseClass.doller += Random.Range(100,200);
+					break;
+				case 5:
+					if(_BaseClass.isHelp){
+						TempScore = Random.Range(1,320);
+					}else{
+						TempScore = Random.Range(80,400);
+					}
+					if(VelocityTest.isSpeed){
+						pop = Instantiate(ScorePopup,Camera.main.WorldToViewportPoint(transform.position),Quaternion.identity)as GameObject;
+						TempScore = TempScore * 2;
+						pop.guiText.text = "+" + TempScore;
+					}
+					
+					_BaseClass.Score += TempScore;
+					pop = Instantiate (doller,Camera.main.WorldToViewportPoint(transform.position),Quaternion.identity)as GameObject;
+					_BaseClass.doller += Random.Range(200,300);
+					break;
+				default:
+					_BaseClass.Score += Random.Range(1,10);
+					break;
+			}
+			
+			
+			
+			Destroy(this.gameObject);
+		}
+		
+	}
+}

@@ -1,0 +1,61 @@
+using UnityEngine;
+
+public class _Destroy_PomeGranate : VelocityTest {
+	
+	public GameObject ScorePopup;
+	public GameObject doller;
+	public GameObject Splatter;
+	public GameObject Splatter_back;
+	
+	GameObject pop;
+	
+	GameObject Splatt;
+	
+	public GameObject _Particle;
+	GameObject _Dabries;
+	
+	
+	int TempScore;
+	
+	void Start () {
+		
+	}
+	
+	void Update () {
+		
+	}
+	
+	void OnTriggerEnter (Collider col){
+		
+		if(col.collider.tag == "sniper"){
+			
+			Vector3 _particlePos = new Vector3(transform.position.x,transform.position.y,8f);
+			
+			
+			_Dabries = Instantiate(_Particle,transform.position,transform.rotation)as GameObject;
+			
+			Splatt = Instantiate(Splatter,_particlePos,Splatter.transform.rotation)as GameObject;
+			Splatt = Instantiate(Splatter_back,_particlePos,Splatter_back.transform.rotation)as GameObject;
+			
+			
+			pop = Instantiate(ScorePopup,Camera.main.WorldToViewportPoint(transform.position),Quaternion.identity)as GameObject;
+			
+			if(_BaseClass.isHelp){
+				_BaseClass.doller += Random.Range(10,50);
+				TempScore = Random.Range(1,80);
+			}else{
+				_BaseClass.doller += Random.Range(40,150);
+				TempScore = Random.Range(50,200);
+			}
+			
+			pop.guiText.text = "+" + TempScore;
+			_BaseClass.Score += TempScore;
+			
+			
+			pop = Instantiate(doller,Camera.main.WorldToViewportPoint(transform.position),Quaternion.identity)as GameObject;
+			
+			Destroy(this.gameObject);
+		}
+		
+	}
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class _Explosive : MonoBehaviour {
+
+	void Start () {
+	
+	}
+	
+	void Update () {
+	
+	}
+}
