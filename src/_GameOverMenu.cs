@@ -55,6 +55,7 @@ public class _GameOverMenu : _BaseClass {
 		
 		PlayerPrefs.SetInt("GL_Ammo",_BaseClass.GL_Ammo);
 		PlayerPrefs.SetInt("bomb",_BaseClass.bomb);
+		PlayerPrefs.SetInt("doller",_BaseClass.doller);
 		
 		if(_BaseClass.Score > tempScore){
 			PlayerPrefs.SetInt("BestScore",_BaseClass.Score);
