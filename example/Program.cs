@@ -305,6 +305,7 @@ public static class Program {
 		var house = Obj("house", 0f, 6f, 5f);
 		house.AddComponent<BoxCollider>().size = new Vector3(16f, 1f, 1f);
 		house.AddComponent<AudioSource>();
+		var hinges = house.AddComponent<_HingsSound>();
 		var objective = house.AddComponent<_GameObjective>();
 		var hit = Gui("HitEffect", 0f, 0f);
 		hit.gameObject.AddComponent<_Hit_effect>();
@@ -312,7 +313,6 @@ public static class Program {
 		objective.HitEffect = Host.Prefab(hit.gameObject);
 		objective.LostHealth = Clip("lost_health");
 		objective.GetHealth = Effect("getHealth");
-		var hinges = house.AddComponent<_HingsSound>();
 		hinges.sound1 = Clip("creak_1");
 		hinges.sound2 = Clip("creak_2");
 		hinges.sound3 = Clip("creak_3");
