@@ -282,25 +282,9 @@ public static class Program {
 		debris.Dabri_7 = Effect("debris_7");
 		debris.Dabri_8 = Effect("debris_8");
 		debris.Dabri_9 = Effect("debris_9");
-		var fruit = Fruit("_Fruit").AddComponent<_DestroyObject>();
-		fruit.ScorePopup = score;
-		fruit.doller = doller;
-		fruit.Splatter = splatter;
-		fruit._Particle = debris.gameObject;
-		var star = Fruit("_StarFruit").AddComponent<_DestroyObject_star>();
-		star.ScorePopup = score;
-		star.doller = doller;
-		star.Splatter = splatter;
-		star.Splatter_back = splatterBack;
-		star._Particle = debris.gameObject;
-		var pomegranate = Fruit("_PomeGranate").AddComponent<_Destroy_PomeGranate>();
-		pomegranate.ScorePopup = score;
-		pomegranate.doller = doller;
-		pomegranate.Splatter = splatter;
-		pomegranate.Splatter_back = splatterBack;
-		pomegranate._Particle = debris.gameObject;
-		inst.fruits = new[] { fruit.gameObject, star.gameObject, pomegranate.gameObject };
-		foreach (var o in new[] { splatter, splatterBack, debris.gameObject, fruit.gameObject, star.gameObject, pomegranate.gameObject }) Host.Prefab(o);
+		foreach (var o in new[] { splatter, splatterBack, debris.gameObject }) Host.Prefab(o);
+		var parts = new Dictionary<string, GameObject> { { "ScorePopup", score }, { "doller", doller }, { "Splatter", splatter }, { "Splatter_back", splatterBack }, { "_Particle", debris.gameObject } };
+		inst.fruits = new[] { Fruit<_DestroyObject>("_Fruit", parts), Fruit<_DestroyObject_star>("_StarFruit", parts), Fruit<_Destroy_PomeGranate>("_PomeGranate", parts) };
 
 		var house = Obj("house", 0f, 6f, 5f);
 		house.AddComponent<BoxCollider>().size = new Vector3(16f, 1f, 1f);
@@ -344,13 +328,15 @@ public static class Program {
 		objective.GameOver = Host.Prefab(over.gameObject);
 	}
 
-	// A thrown fruit: hidden until it first touches the base.
-	static GameObject Fruit (string name) {
+	// A thrown fruit, hidden until it first touches the base; its script's popups, splatters and debris wired by their field names.
+	static GameObject Fruit<T> (string name, Dictionary<string, GameObject> parts) where T : Component, new() {
 		var o = Shown(name, 0f, 0f, name);
 		o.tag = "fr";
 		o.renderer.enabled = false;
 		o.AddComponent<Rigidbody>();
 		o.AddComponent<BoxCollider>();
-		return o;
+		var script = o.AddComponent<T>();
+		foreach (var part in parts.Where(p => typeof(T).GetField(p.Key) != null)) typeof(T).GetField(part.Key).SetValue(script, part.Value);
+		return Host.Prefab(o);
 	}
 }
