@@ -32,7 +32,7 @@ public static class Program {
 		var words = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 		var rest = line.Trim().Substring(words.Length > 0 ? words[0].Length : 0).Trim();
 		switch (words.Length == 0 ? "" : words[0]) {
-			case "wait":
+			case "wait" when words.Length == 2:
 				for (int i = 0; i < Math.Round(float.Parse(rest, CultureInfo.InvariantCulture) / 0.02f); i++) Frame();
 				break;
 			case "tap":
@@ -47,11 +47,11 @@ public static class Program {
 				}
 				Frame();
 				break;
-			case "click":
+			case "click" when words.Length == 3:
 				Host.Press(float.Parse(words[1], CultureInfo.InvariantCulture), float.Parse(words[2], CultureInfo.InvariantCulture));
 				Frame();
 				break;
-			case "hit":
+			case "hit" when words.Length == 3:
 				GameObject a = Find(words[1]), b = Find(words[2]);
 				if (a == null || b == null) return;
 				Host.Contact(a, b);
@@ -83,7 +83,7 @@ public static class Program {
 		return o;
 	}
 
-	public static string Look (GameObject o) {
+	static string Look (GameObject o) {
 		var shows = new List<string>();
 		if (o.renderer != null) shows.Add(o.renderer.enabled ? "texture " + Name(o.renderer.material.mainTexture) : "hidden");
 		if (o.guiTexture != null) shows.Add("texture " + Name(o.guiTexture.texture));
@@ -192,6 +192,7 @@ public static class Program {
 
 	static void Store () {
 		var camera = MainCamera();
+		// _BaseClass loads the saved dollars, bombs and rounds, so the store shows what is owned from the start.
 		camera.AddComponent<_BaseClass>();
 		var cam = camera.AddComponent<_CamAction_store>();
 		cam.img = Texs("bombs", "grenade_ammo", "big_grenade_ammo");

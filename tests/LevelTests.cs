@@ -286,9 +286,9 @@ public class LevelTests : Play {
 		Assert.Equal(Screen.width * 1.1f, Get("HitEffect(Clone)").guiTexture.pixelInset.width, 1);
 		Do("hit fr sniper", "wait 0.4");
 		Assert.Null(Get("debris(Clone)"));
-		Assert.True(Host.Active().Any(o => o.name.StartsWith("debris_")));
+		Assert.Contains(Host.Active(), o => o.name.StartsWith("debris_"));
 		Do("wait 1");
-		Assert.False(Host.Active().Any(o => o.name.StartsWith("debris_")));
+		Assert.DoesNotContain(Host.Active(), o => o.name.StartsWith("debris_"));
 		Assert.NotNull(Get("Splatter(Clone)"));
 		Do("wait 2.6");
 		Assert.Null(Get("Splatter(Clone)"));
