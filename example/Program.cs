@@ -274,15 +274,7 @@ public static class Program {
 		var splatterBack = Shown("Splatter_back", 0f, 0f, "splatter_back");
 		splatterBack.AddComponent<_DestroySplatter>();
 		var debris = Obj("debris").AddComponent<_Dabris_Instantiate>();
-		debris.Dabri_1 = Effect("debris_1");
-		debris.Dabri_2 = Effect("debris_2");
-		debris.Dabri_3 = Effect("debris_3");
-		debris.Dabri_4 = Effect("debris_4");
-		debris.Dabri_5 = Effect("debris_5");
-		debris.Dabri_6 = Effect("debris_6");
-		debris.Dabri_7 = Effect("debris_7");
-		debris.Dabri_8 = Effect("debris_8");
-		debris.Dabri_9 = Effect("debris_9");
+		Numbered(debris, "Dabri_", 9, i => Effect("debris_" + i));
 		foreach (var o in new[] { splatter, splatterBack, debris.gameObject }) Host.Prefab(o);
 		var parts = new Dictionary<string, GameObject> { { "ScorePopup", score }, { "doller", doller }, { "Splatter", splatter }, { "Splatter_back", splatterBack }, { "_Particle", debris.gameObject } };
 		inst.fruits = new[] { Fruit<_DestroyObject>("_Fruit", parts), Fruit<_DestroyObject_star>("_StarFruit", parts), Fruit<_Destroy_PomeGranate>("_PomeGranate", parts) };
@@ -298,26 +290,10 @@ public static class Program {
 		objective.HitEffect = Host.Prefab(hit.gameObject);
 		objective.LostHealth = Clip("lost_health");
 		objective.GetHealth = Effect("getHealth");
-		hinges.sound1 = Clip("creak_1");
-		hinges.sound2 = Clip("creak_2");
-		hinges.sound3 = Clip("creak_3");
-		hinges.sound4 = Clip("creak_4");
-		hinges.sound5 = Clip("creak_5");
-		hinges.sound6 = Clip("creak_6");
-		hinges.sound7 = Clip("creak_7");
-		hinges.sound8 = Clip("creak_8");
-		hinges.sound9 = Clip("creak_9");
-		hinges.sound10 = Clip("creak_10");
-		hinges.sound11 = Clip("creak_11");
-		hinges.sound12 = Clip("creak_12");
+		Numbered(hinges, "sound", 12, i => Clip("creak_" + i));
 
 		var over = Obj("GameOver").AddComponent<_GameOver>();
-		over.object1 = Effect("game_over_1");
-		over.object2 = Effect("game_over_2");
-		over.object3 = Effect("game_over_3");
-		over.object4 = Effect("game_over_4");
-		over.object5 = Effect("game_over_5");
-		over.object6 = Effect("game_over_6");
+		Numbered(over, "object", 6, i => Effect("game_over_" + i));
 		var overMenu = Obj("GameOverMenu");
 		overMenu.AddComponent<Animation>();
 		var menu = overMenu.AddComponent<_GameOverMenu>();
@@ -327,6 +303,11 @@ public static class Program {
 		Button("retry_", -2f, -2f, overMenu);
 		over.GameOver = Host.Prefab(overMenu);
 		objective.GameOver = Host.Prefab(over.gameObject);
+	}
+
+	// Sets a script's numbered fields (sound1, sound2, ...) from 1 to count.
+	static void Numbered (Component script, string field, int count, Func<int, UnityEngine.Object> make) {
+		for (int i = 1; i <= count; i++) script.GetType().GetField(field + i).SetValue(script, make(i));
 	}
 
 	// A thrown fruit, hidden until it first touches the base; its script's popups, splatters and debris wired by their field names.
