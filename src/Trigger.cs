@@ -75,6 +75,7 @@ public class Trigger : _BaseClass{
 	void OnTriggerEnter(Collider col){
 		
 		if(cycle > 2 && GL_Ammo < 1){
+			cycle = 1;
 			NormalGun.SetActiveRecursively(true);
 			GrenadeLancer.SetActiveRecursively(false);
 		}

@@ -43,7 +43,7 @@ public class _CamAction_store : _BaseClass {
 				}
 				if(hit.collider.tag == "buy"){
 					if(Item_Cycle == 3 && doller > 4999){
-						GL_Ammo += 600;
+						GL_Ammo += 1500;
 						doller -= 5000;
 						PlayerPrefs.SetInt("GL_Ammo", GL_Ammo);
 						PlayerPrefs.SetInt("doller", doller);

@@ -218,6 +218,9 @@ public class LevelTests : Play {
 		Do("wait 1", "hit fr sniper");
 		Assert.NotNull(Get("NormalGun"));
 		Assert.Null(Get("GrenadeLancer"));
+		Assert.Equal(new[] { 0, 1 }, new[] { _BaseClass.GL_Ammo, _BaseClass.cycle });
+		Assert.True(Get("MuzzleFlash").renderer.enabled);
+		Assert.Equal(1f, Get("sniper").GetComponent<BoxCollider>().size.x);
 	}
 
 	[Fact]

@@ -163,18 +163,21 @@ public class StoreTests : Play {
 
 	[Fact]
 	public void BuyingSpendsSavedDollarsOrShowsTheMessage () {
-		ToStore(4500);
+		ToStore(9500);
 		Do("tap buy");
 		Assert.Equal(24, _BaseClass.bomb);
-		Assert.Equal(2500, _BaseClass.doller);
+		Assert.Equal(7500, _BaseClass.doller);
 		Assert.Equal(24, PlayerPrefs.GetInt("bomb"));
-		Assert.Equal(2500, PlayerPrefs.GetInt("doller"));
-		Assert.Contains("doller=2500", File.ReadAllText("PlayerPrefs.txt"));
+		Assert.Equal(7500, PlayerPrefs.GetInt("doller"));
+		Assert.Contains("doller=7500", File.ReadAllText("PlayerPrefs.txt"));
 		Do("tap next", "tap buy");
 		Assert.Equal(600, PlayerPrefs.GetInt("GL_Ammo"));
+		Assert.Equal(5500, PlayerPrefs.GetInt("doller"));
+		Do("tap next", "tap buy");
+		Assert.Equal(2100, PlayerPrefs.GetInt("GL_Ammo"));
 		Assert.Equal(500, PlayerPrefs.GetInt("doller"));
-		Do("tap next", "tap buy", "wait 0.1");
-		Assert.Equal(600, PlayerPrefs.GetInt("GL_Ammo"));
+		Do("tap buy", "wait 0.1");
+		Assert.Equal(2100, PlayerPrefs.GetInt("GL_Ammo"));
 		Assert.Equal(500, PlayerPrefs.GetInt("doller"));
 		Assert.Equal(1, Count("nullMessage(Clone)"));
 	}
