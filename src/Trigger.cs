@@ -24,7 +24,6 @@ public class Trigger : _BaseClass{
 	public AudioClip shoot;
 	public GameObject MuzzleFlash;
 	public GameObject MuzzleFlashGL;
-	private GameObject pop;
 	private int hitCount;
 	public GameObject NormalGun;
 	public GameObject GrenadeLancer;
@@ -40,8 +39,8 @@ public class Trigger : _BaseClass{
 		if(bisShield){
 			shieldTime += Time.deltaTime;
 			if(shieldTime > 5f){
-				pop = Instantiate(Doller, bonus.position, Quaternion.identity) as GameObject;
-				pop = Instantiate(_Particle, _Particle.transform.position, Quaternion.identity) as GameObject;
+				Instantiate(Doller, bonus.position, Quaternion.identity);
+				Instantiate(_Particle, _Particle.transform.position, Quaternion.identity);
 				bisShield = false;
 				shieldTime = 0;
 				shield.gameObject.SetActiveRecursively(false);
@@ -117,7 +116,7 @@ public class Trigger : _BaseClass{
 
 	IEnumerator ShowMuzzleFlash(){
 
-		MuzzleFlash.renderer.transform.localRotation *= Quaternion.Euler(0f, 0f, (float)UnityEngine.Random.Range(-360, 360));
+		MuzzleFlash.renderer.transform.localRotation *= Quaternion.Euler(0f, 0f, Random.Range(-360, 360));
 		MuzzleFlash.renderer.enabled = true;
 		yield return new WaitForSeconds(0.05f);
 		MuzzleFlash.renderer.enabled = false;
@@ -125,7 +124,7 @@ public class Trigger : _BaseClass{
 	
 	IEnumerator ShowMuzzleFlashGL(){
 
-		MuzzleFlashGL.renderer.transform.localRotation *= Quaternion.Euler(0f, 0f, (float)UnityEngine.Random.Range(-360, 360));
+		MuzzleFlashGL.renderer.transform.localRotation *= Quaternion.Euler(0f, 0f, Random.Range(-360, 360));
 		MuzzleFlashGL.renderer.enabled = true;
 		yield return new WaitForSeconds(0.05f);
 		MuzzleFlashGL.renderer.enabled = false;

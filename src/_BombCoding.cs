@@ -18,7 +18,7 @@ public class _BombCoding : MonoBehaviour {
 		}
 		if(isExplode){
 			isExplode = false;
-			GameObject o = Instantiate(Explosion, transform.position, transform.rotation) as GameObject;
+			Instantiate(Explosion, transform.position, transform.rotation);
 			Destroy(gameObject, 0.3f);
 		}
 	}

@@ -14,7 +14,7 @@ public class _BombPlace : MonoBehaviour {
         mousePosition = Camera.main.ScreenToWorldPoint(mousePosition);
 	
 		if(Input.GetMouseButtonDown(0)){
-			GameObject o = Instantiate(bomb, mousePosition, Quaternion.identity) as GameObject;
+			Instantiate(bomb, mousePosition, Quaternion.identity);
 		}
 	}
 	

@@ -8,34 +8,34 @@ public class _Dabris_Instantiate : MonoBehaviour {
 	rand = Random.Range(0, 10);
 		switch(rand){
 			case 1:
-				 splatter = Instantiate (Dabri_1, transform.position, transform.rotation) as GameObject;
+				 Instantiate (Dabri_1, transform.position, transform.rotation);
 			break;
 			case 2:
-				 splatter = Instantiate (Dabri_2, transform.position, transform.rotation) as GameObject;
+				 Instantiate (Dabri_2, transform.position, transform.rotation);
 			break;
 			case 3:
-				 splatter = Instantiate (Dabri_3, transform.position, transform.rotation) as GameObject;
+				 Instantiate (Dabri_3, transform.position, transform.rotation);
 			break;
 			case 4:
-				 splatter = Instantiate (Dabri_4, transform.position, transform.rotation) as GameObject;
+				 Instantiate (Dabri_4, transform.position, transform.rotation);
 			break;
 			case 5:
-				 splatter = Instantiate (Dabri_5, transform.position, transform.rotation) as GameObject;
+				 Instantiate (Dabri_5, transform.position, transform.rotation);
 			break;
 			case 6:
-				 splatter = Instantiate (Dabri_6, transform.position, transform.rotation) as GameObject;
+				 Instantiate (Dabri_6, transform.position, transform.rotation);
 			break;
 			case 7:
-				 splatter = Instantiate (Dabri_7, transform.position, transform.rotation) as GameObject;
+				 Instantiate (Dabri_7, transform.position, transform.rotation);
 			break;
 			case 8:
-				 splatter = Instantiate (Dabri_8, transform.position, transform.rotation) as GameObject;
+				 Instantiate (Dabri_8, transform.position, transform.rotation);
 			break;
 			case 9:
-				 splatter = Instantiate (Dabri_9, transform.position, transform.rotation) as GameObject;
+				 Instantiate (Dabri_9, transform.position, transform.rotation);
 			break;
 			default:
-				 splatter = Instantiate (Dabri_1, transform.position, transform.rotation) as GameObject;
+				 Instantiate (Dabri_1, transform.position, transform.rotation);
 			break;
 			
 		}
@@ -54,7 +54,6 @@ public class _Dabris_Instantiate : MonoBehaviour {
 	private float life;
 	
 	private int rand;
-	private GameObject splatter;
 	// Update is called once per frame
 	void Update () {
 		life += Time.deltaTime;

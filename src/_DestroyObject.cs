@@ -15,18 +15,16 @@ public class _DestroyObject : VelocityTest {
 	public GameObject doller;
 	public GameObject Splatter;
 	private GameObject pop;
-	private GameObject Splatt;
 	
 	public GameObject _Particle;
-	private GameObject _Dabries;
 	private int TempScore;
 	
 	void OnTriggerEnter(Collider col){
 		if(col.collider.tag == "sniper"){
 		Vector3 Target = new Vector3(transform.position.x, transform.position.y, 8f);
 		
-		_Dabries = Instantiate(_Particle, transform.position, transform.rotation) as GameObject;		
-		Splatt = Instantiate(Splatter, Target, Splatter.transform.rotation) as GameObject;
+		Instantiate(_Particle, transform.position, transform.rotation);		
+		Instantiate(Splatter, Target, Splatter.transform.rotation);
 			switch(level){
 			
 				case 1 : 
@@ -62,7 +60,7 @@ public class _DestroyObject : VelocityTest {
 					}
 					Score += TempScore;
 					
-					pop = Instantiate(doller, Camera.main.WorldToViewportPoint (transform.position) , Quaternion.identity) as GameObject;
+					Instantiate(doller, Camera.main.WorldToViewportPoint (transform.position) , Quaternion.identity);
 					_BaseClass.doller += Random.Range(1, 100);
 				break;	
 				case 4:
@@ -76,7 +74,7 @@ public class _DestroyObject : VelocityTest {
 					}
 					Score += TempScore;
 					
-					pop = Instantiate(doller, Camera.main.WorldToViewportPoint (transform.position) , Quaternion.identity) as GameObject;
+					Instantiate(doller, Camera.main.WorldToViewportPoint (transform.position) , Quaternion.identity);
 					_BaseClass.doller += Random.Range(100, 200);
 				break;
 				case 5 :
@@ -90,7 +88,7 @@ public class _DestroyObject : VelocityTest {
 					}
 					Score += TempScore;
 					
-					pop = Instantiate(doller, Camera.main.WorldToViewportPoint (transform.position) , Quaternion.identity) as GameObject;
+					Instantiate(doller, Camera.main.WorldToViewportPoint (transform.position) , Quaternion.identity);
 					_BaseClass.doller += Random.Range(200, 300);
 				break;
 				default:

@@ -9,10 +9,7 @@ public class _DestroyObject_star : VelocityTest {
 	
 	GameObject pop;
 	
-	GameObject Splatt;
-	
 	public GameObject _Particle;
-	GameObject _Dabries;
 	
 	int TempScore;
 	
@@ -31,10 +28,10 @@ public class _DestroyObject_star : VelocityTest {
 			Vector3 _particlePos = new Vector3(transform.position.x,transform.position.y,8f);
 			
 			
-			_Dabries = Instantiate(_Particle,transform.position,transform.rotation)as GameObject;
+			Instantiate(_Particle,transform.position,transform.rotation);
 			
-			Splatt = Instantiate(Splatter,_particlePos,Splatter.transform.rotation)as GameObject;
-			Splatt = Instantiate(Splatter_back,_particlePos,Splatter_back.transform.rotation)as GameObject;
+			Instantiate(Splatter,_particlePos,Splatter.transform.rotation);
+			Instantiate(Splatter_back,_particlePos,Splatter_back.transform.rotation);
 			
 			switch(_BaseClass.level){
 				case 1:
@@ -78,7 +75,7 @@ public class _DestroyObject_star : VelocityTest {
 					}
 					
 					_BaseClass.Score += TempScore;
-					pop = Instantiate (doller,Camera.main.WorldToViewportPoint(transform.position),Quaternion.identity)as GameObject;
+					Instantiate (doller,Camera.main.WorldToViewportPoint(transform.position),Quaternion.identity);
 					_BaseClass.doller += Random.Range(1,100);
 					break;
 				case 4:
@@ -94,7 +91,7 @@ public class _DestroyObject_star : VelocityTest {
 					}
 					
 					_BaseClass.Score += TempScore;
-					pop = Instantiate (doller,Camera.main.WorldToViewportPoint(transform.position),Quaternion.identity)as GameObject;
+					Instantiate (doller,Camera.main.WorldToViewportPoint(transform.position),Quaternion.identity);
 					_BaseClass.doller += Random.Range(100,200);
 					break;
 				case 5:
@@ -110,7 +107,7 @@ public class _DestroyObject_star : VelocityTest {
 					}
 					
 					_BaseClass.Score += TempScore;
-					pop = Instantiate (doller,Camera.main.WorldToViewportPoint(transform.position),Quaternion.identity)as GameObject;
+					Instantiate (doller,Camera.main.WorldToViewportPoint(transform.position),Quaternion.identity);
 					_BaseClass.doller += Random.Range(200,300);
 					break;
 				default:

@@ -9,10 +9,7 @@ public class _Destroy_PomeGranate : VelocityTest {
 	
 	GameObject pop;
 	
-	GameObject Splatt;
-	
 	public GameObject _Particle;
-	GameObject _Dabries;
 	
 	
 	int TempScore;
@@ -32,10 +29,10 @@ public class _Destroy_PomeGranate : VelocityTest {
 			Vector3 _particlePos = new Vector3(transform.position.x,transform.position.y,8f);
 			
 			
-			_Dabries = Instantiate(_Particle,transform.position,transform.rotation)as GameObject;
+			Instantiate(_Particle,transform.position,transform.rotation);
 			
-			Splatt = Instantiate(Splatter,_particlePos,Splatter.transform.rotation)as GameObject;
-			Splatt = Instantiate(Splatter_back,_particlePos,Splatter_back.transform.rotation)as GameObject;
+			Instantiate(Splatter,_particlePos,Splatter.transform.rotation);
+			Instantiate(Splatter_back,_particlePos,Splatter_back.transform.rotation);
 			
 			
 			pop = Instantiate(ScorePopup,Camera.main.WorldToViewportPoint(transform.position),Quaternion.identity)as GameObject;
@@ -52,7 +49,7 @@ public class _Destroy_PomeGranate : VelocityTest {
 			_BaseClass.Score += TempScore;
 			
 			
-			pop = Instantiate(doller,Camera.main.WorldToViewportPoint(transform.position),Quaternion.identity)as GameObject;
+			Instantiate(doller,Camera.main.WorldToViewportPoint(transform.position),Quaternion.identity);
 			
 			Destroy(this.gameObject);
 		}
