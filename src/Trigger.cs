@@ -19,7 +19,7 @@ public class Trigger : _BaseClass{
 	public Transform bonus;
 	private BoxCollider bcoll;
 	private int hits;
-	private bool bisShield;
+	private bool isShieldOffered;
 	private float shieldTime;
 	public AudioClip shoot;
 	public GameObject MuzzleFlash;
@@ -36,12 +36,12 @@ public class Trigger : _BaseClass{
 		}
 		else{bcoll.size = new Vector3 (1f, 1f, 1f);}
 		
-		if(bisShield){
+		if(isShieldOffered){
 			shieldTime += Time.deltaTime;
 			if(shieldTime > 5f){
 				Instantiate(Doller, bonus.position, Quaternion.identity);
 				Instantiate(_Particle, _Particle.transform.position, Quaternion.identity);
-				bisShield = false;
+				isShieldOffered = false;
 				shieldTime = 0;
 				shield.gameObject.SetActiveRecursively(false);
 				doller += Random.Range(20, 100);
@@ -52,9 +52,9 @@ public class Trigger : _BaseClass{
 		
 		
 		if(Input.GetMouseButtonDown(0)){
-			Vector3 bPos = Input.mousePosition;
-			if(bisShield && shield.HitTest(bPos)){
-				bisShield = false;
+			Vector3 touch = Input.mousePosition;
+			if(isShieldOffered && shield.HitTest(touch)){
+				isShieldOffered = false;
 				Inst.isShield = true;
 				shield.gameObject.SetActiveRecursively(false);
 				_ShieldCollide.hit = 0;
@@ -66,7 +66,7 @@ public class Trigger : _BaseClass{
 	
 	IEnumerator WaitForDisable(float disTime){
 		yield return new WaitForSeconds(disTime);
-		bisShield = false;	
+		isShieldOffered = false;	
 		shieldTime = 0;		
 		shield.gameObject.SetActiveRecursively(false);
 	}
@@ -108,7 +108,7 @@ public class Trigger : _BaseClass{
 			hits++;
 			if(hits > 2){
 				shield.gameObject.SetActiveRecursively(true);
-				bisShield = true;
+				isShieldOffered = true;
 			}
 		}
 		

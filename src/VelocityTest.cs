@@ -9,7 +9,7 @@ public class VelocityTest : _BaseClass{
 	}
 	private Vector3 current;
 	private Vector3 oppositeForce;
-	private int hitx;
+	private int baseHits;
 	public static bool isSpeed;
 	// Update is called once per frame
 	void Update () {
@@ -18,8 +18,8 @@ public class VelocityTest : _BaseClass{
 	
 	void OnCollisionEnter(Collision col){
 		if(col.collider.tag == "base"){
-			hitx ++;
-			if (hitx > 1){
+			baseHits ++;
+			if (baseHits > 1){
 				Destroy(gameObject);}
 			else{
 				gameObject.renderer.enabled = true;

@@ -21,10 +21,10 @@ public class _DestroyObject : VelocityTest {
 	
 	void OnTriggerEnter(Collider col){
 		if(col.collider.tag == "sniper"){
-		Vector3 Target = new Vector3(transform.position.x, transform.position.y, 8f);
+		Vector3 splatterPos = new Vector3(transform.position.x, transform.position.y, 8f);
 		
 		Instantiate(_Particle, transform.position, transform.rotation);		
-		Instantiate(Splatter, Target, Splatter.transform.rotation);
+		Instantiate(Splatter, splatterPos, Splatter.transform.rotation);
 			switch(level){
 			
 				case 1 : 

@@ -25,13 +25,13 @@ public class _DestroyObject_star : VelocityTest {
 		
 		if(col.collider.tag == "sniper"){
 			
-			Vector3 _particlePos = new Vector3(transform.position.x,transform.position.y,8f);
+			Vector3 splatterPos = new Vector3(transform.position.x,transform.position.y,8f);
 			
 			
 			Instantiate(_Particle,transform.position,transform.rotation);
 			
-			Instantiate(Splatter,_particlePos,Splatter.transform.rotation);
-			Instantiate(Splatter_back,_particlePos,Splatter_back.transform.rotation);
+			Instantiate(Splatter,splatterPos,Splatter.transform.rotation);
+			Instantiate(Splatter_back,splatterPos,Splatter_back.transform.rotation);
 			
 			switch(_BaseClass.level){
 				case 1:

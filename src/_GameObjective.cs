@@ -7,11 +7,11 @@ public class _GameObjective : _BaseClass {
 	public AudioClip LostHealth;
 	public GameObject GetHealth;
 	
-	int newHit;
+	int hits;
 	GameObject RevMobAddlink;
 	
 	void Start () {
-		newHit = 0;
+		hits = 0;
 	}
 	
 	void Update () {
@@ -26,14 +26,14 @@ public class _GameObjective : _BaseClass {
 				Instantiate(GameOver);
 				Destroy(this.gameObject);
 				
-			}else if(newHit > 2){
-				newHit = 0;
+			}else if(hits > 2){
+				hits = 0;
 				Instantiate(HitEffect);
 				_BaseClass.Health --;
 				audio.PlayOneShot(LostHealth);
 			
 			}
-			newHit ++;
+			hits ++;
 		}
 	}
 	

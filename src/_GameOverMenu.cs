@@ -10,7 +10,7 @@ public class _GameOverMenu : _BaseClass {
 	public bool isRetry;
 	public bool isMenu;
 	
-	int tempScore;
+	int bestScore;
 	
 	public static bool isExit;
 	
@@ -21,7 +21,7 @@ public class _GameOverMenu : _BaseClass {
 	int rand;
 	
 	void Awake(){
-		tempScore = PlayerPrefs.GetInt("BestScore");
+		bestScore = PlayerPrefs.GetInt("BestScore");
 	
 	}
 	
@@ -57,7 +57,7 @@ public class _GameOverMenu : _BaseClass {
 		PlayerPrefs.SetInt("bomb",_BaseClass.bomb);
 		PlayerPrefs.SetInt("doller",_BaseClass.doller);
 		
-		if(_BaseClass.Score > tempScore){
+		if(_BaseClass.Score > bestScore){
 			PlayerPrefs.SetInt("BestScore",_BaseClass.Score);
 			NewBest.SetActiveRecursively(true);
 		}else{

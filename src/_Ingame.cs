@@ -5,13 +5,13 @@ public class _Ingame : _BaseClass {
 	public GUITexture _Resume;
 	public GUITexture _Exit;
 	
-	int tempScore;
+	int bestScore;
 	
 	float width;
 	float height;
 	
 	void Start () {
-		tempScore = PlayerPrefs.GetInt("BestScore");
+		bestScore = PlayerPrefs.GetInt("BestScore");
 		
 		width = Screen.width;
 		height = Screen.height;
@@ -44,7 +44,7 @@ public class _Ingame : _BaseClass {
 	}
 	
 	void UpdateHighScore(){
-		if(_BaseClass.Score > tempScore){
+		if(_BaseClass.Score > bestScore){
 			PlayerPrefs.SetInt("BestScore",_BaseClass.Score);
 		}
 	}
